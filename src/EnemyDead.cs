@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class EnemyDead : MonoBehaviour {
+
+    public float timeofDeath;
+
+    private GamePlay GP;
+    private bool H;
+
+	// Use this for initialization
+	void Start ()
+    {
+        GP = FindObjectOfType <GamePlay> ();
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        // H latches after the first frame with zero health, so the 10 cash reward is paid once
+        // even though the object lingers for timeofDeath seconds.
+        if (!H && GetComponent<Invector.v_AIController> ().currentHealth <= 0)
+        {
+            UnityEngine.PlayerPrefs.SetInt("CurrentCash", UnityEngine.PlayerPrefs.GetInt("CurrentCash") + 10);
+            Destroy(gameObject, timeofDeath);
+            H = true;
+        }
+	}
+}
