@@ -205,9 +205,9 @@ public class GunSelection : MonoBehaviour {
 
 
     /// <summary>
-    /// Each branch steps current in the cycle 0→1→2→3→4→0 and then calls ActiveCras(current). That
+    /// Each branch steps current back in the cycle 0→4→3→2→1→0 and then calls ActiveCras(current). That
     /// call leaves only guns[current] visible, so the SetActive lines above it do not decide the
-    /// result. Example: from current 3 the view ends on gun 4.
+    /// result. Example: from current 3 the view ends on gun 2.
     /// </summary>
     public void ActiveWeaponsPrevious()
     {
@@ -226,7 +226,7 @@ public class GunSelection : MonoBehaviour {
             gunsSpecs[4].gameObject.SetActive(true);
 
 
-            current++;
+            current = 4;
             ActiveCras(current);
             print(current);
             print(i);
@@ -244,7 +244,7 @@ public class GunSelection : MonoBehaviour {
             gunsSpecs[3].gameObject.SetActive(true);
             guns[4].gameObject.SetActive(false);
             gunsSpecs[4].gameObject.SetActive(false);
-            current++;
+            current = 0;
             ActiveCras(current);
 
             print(current);
@@ -265,7 +265,7 @@ public class GunSelection : MonoBehaviour {
             gunsSpecs[3].gameObject.SetActive(false);
             guns[4].gameObject.SetActive(false);
             gunsSpecs[4].gameObject.SetActive(false);
-            current++;
+            current = 1;
             ActiveCras(current);
 
             print(current);
@@ -284,7 +284,7 @@ public class GunSelection : MonoBehaviour {
             gunsSpecs[3].gameObject.SetActive(false);
             guns[4].gameObject.SetActive(false);
             gunsSpecs[4].gameObject.SetActive(false);
-            current =4;
+            current = 2;
             ActiveCras(current);
 
             print(current);
@@ -294,7 +294,7 @@ public class GunSelection : MonoBehaviour {
         else if (current == 4)
         {
 
-            current =0;
+            current = 3;
 
             guns[0].gameObject.SetActive(true);
             gunsSpecs[0].SetActive(true);
@@ -321,7 +321,7 @@ public class GunSelection : MonoBehaviour {
 
 
     /// <summary>
-    /// This uses the same cycle as ActiveWeaponsPrevious: current is advanced, then ActiveCras
+    /// This walks the cycle of ActiveWeaponsPrevious the other way: current is advanced, then ActiveCras
     /// shows guns[current]. From 4 it wraps to gun 0.
     /// </summary>
     public void ActiveWeapons()
