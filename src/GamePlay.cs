@@ -34,10 +34,9 @@ public class GamePlay : MonoBehaviour
 
         GC = true;
        
-        // Cash and weapon are reset to 0 at every level start, so HighScore only adds cash earned
-        // in this level.
+        // Cash is reset to 0 at every level start, so HighScore only adds cash earned in this
+        // level; CurrentWeapon keeps the gun chosen in Gun_Selection for PlayerScript.
         PlayerPrefs.SetInt("CurrentCash", 0);
-        PlayerPrefs.SetInt("CurrentWeapon", 0);
         
         // These times are only shown while the objective panel is open; ObjOKBtn overwrites
         // level_time before the countdown starts.
@@ -239,6 +238,7 @@ public class GamePlay : MonoBehaviour
         if (ccck == false)
         {
             print("GameCompleteCounter");
+            GoogleGameAnalyticsAM.LogProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Complete, "World_01", "Stage_01", "Current Level is  " + PlayerPrefs.GetInt("SelectedLevel"), 0);
             if (PlayerPrefs.GetInt("SelectedLevel") != 8)
             {
                 // Level 8 does not advance SelectedLevel. opl only ever grows, so it holds the
@@ -253,9 +253,6 @@ public class GamePlay : MonoBehaviour
           
             // Example: HighScore 500 with 35 cash collected becomes 500 + 35 + 100 = 635.
             PlayerPrefs.SetInt("HighScore", PlayerPrefs.GetInt("HighScore") + PlayerPrefs.GetInt("CurrentCash") + score);
-            // SelectedLevel has already been advanced by this point, so the Complete event reports
-            // the next level's number.
-            GoogleGameAnalyticsAM.LogProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Complete, "World_01", "Stage_01", "Current Level is  " + PlayerPrefs.GetInt("SelectedLevel"), 0);
 
             GameCompletePanel.SetActive(true);
             // Gstop makes Update force timeScale to 0 every frame until Resume, Restrat or Home

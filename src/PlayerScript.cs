@@ -10,8 +10,7 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
     void Awake() {
 
 
-        // Weapon ids 1 to 4 map to weapons children 0 to 3. GamePlay.Awake resets CurrentWeapon to
-        // 0, and then no weapon is enabled here.
+        // Weapon ids 1 to 4 map to weapons children 0 to 3; with 0 no weapon is enabled here.
         if (PlayerPrefs.GetInt("CurrentWeapon") == 1)
         {
             weapons.gameObject.transform.GetChild(0).gameObject.SetActive(true);
@@ -50,8 +49,7 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
             WeaponOn();
         }
 		
-        // check is set only when the game-over screen is shown. Until then health is checked every
-        // frame and a new Invoke is queued each time.
+        // check is set once the game-over Invoke is queued, so it is queued only once.
         if (check == false)
         {
             CheckPlayerhealth();
@@ -121,7 +119,7 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
             else if (PlayerPrefs.GetInt("SelectedLevel") == 6)
             {
                 // Levels 6 and 7 also match child 1's rotation and hide child 0 rather than
-                // destroying it. opendoorAnim has no level 7 branch.
+                // destroying it.
                 col.gameObject.tag = "Untagged";
                 col.gameObject.transform.GetChild(0).gameObject.SetActive(false);
                 gameObject.GetComponent<Animator>().runtimeAnimatorController = PlayerOpenDoorAnimator;
@@ -193,6 +191,14 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
 			DL.gameObject.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = true;
 			gameObject.transform.position = DL.transform.GetChild(0).gameObject.transform.position;
 		}
+		else if (PlayerPrefs.GetInt("SelectedLevel") == 7)
+		{
+			print("ia ma in");
+			gameObject.GetComponent<Animator>().runtimeAnimatorController = PlayerDefaultAnimator;
+			GameObject DL = GameObject.Find("Doorlevel8").gameObject;
+			DL.gameObject.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = true;
+			gameObject.transform.position = DL.transform.GetChild(0).gameObject.transform.position;
+		}
     }
 
     public void EscapeFriend()
@@ -238,6 +244,7 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
         {
             // Game over is delayed by 2 seconds.
             Invoke("showgameoverscreen", 2);
+            check = true;
         }
     }
 
