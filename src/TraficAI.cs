@@ -78,7 +78,7 @@ public class TraficAI : MonoBehaviour {
 
         if (Human == false)
         {
-            tyer[0].transform.Rotate(200, 0, 0);
+            tyer[0].transform.Rotate(Tyer_speed, 0, 0);
             tyer[1].transform.Rotate(Tyer_speed, 0, 0);
             tyer[2].transform.Rotate(Tyer_speed, 0, 0);
             tyer[3].transform.Rotate(Tyer_speed, 0, 0);
