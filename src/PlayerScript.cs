@@ -38,8 +38,8 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
     // Update is called once per frame
     void Update () {
 
-        // Runs every frame, so WeaponONOFF alone decides whether weapons are shown. WeaponOn only
-        // enables weapon 1.
+        // Runs every frame, so WeaponONOFF alone decides whether weapons are shown. WeaponOn
+        // enables the selected weapon, as Awake does.
         if (WeaponONOFF == false)
         {
             WeaponOff();
@@ -67,9 +67,9 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
 
     public void WeaponOn()
     {
-        if (PlayerPrefs.GetInt("CurrentWeapon") == 1)
+        if (PlayerPrefs.GetInt("CurrentWeapon") >= 1 && PlayerPrefs.GetInt("CurrentWeapon") <= 4)
         {
-            weapons.gameObject.transform.GetChild(0).gameObject.SetActive(true);
+            weapons.gameObject.transform.GetChild(PlayerPrefs.GetInt("CurrentWeapon") - 1).gameObject.SetActive(true);
         }
       
     }

@@ -101,6 +101,8 @@ public class GamePlayTests : HostTest
 		Assert.Null(Find("Weapon1"));
 		Assert.Null(Find("Weapon2"));
 		Assert.Null(Find("Weapon4"));
+		Do("Player WeaponOff");
+		Assert.NotNull(Find("Weapon3"));
 	}
 
 	[Fact]
