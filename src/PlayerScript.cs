@@ -39,7 +39,7 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
     void Update () {
 
         // Runs every frame, so WeaponONOFF alone decides whether weapons are shown. WeaponOn
-        // enables the selected weapon, as Awake does.
+        // enables the weapon that Awake chose.
         if (WeaponONOFF == false)
         {
             WeaponOff();
@@ -67,9 +67,9 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
 
     public void WeaponOn()
     {
-        if (PlayerPrefs.GetInt("CurrentWeapon") >= 1 && PlayerPrefs.GetInt("CurrentWeapon") <= 4)
+        if (CurrentWeapon != null)
         {
-            weapons.gameObject.transform.GetChild(PlayerPrefs.GetInt("CurrentWeapon") - 1).gameObject.SetActive(true);
+            CurrentWeapon.SetActive(true);
         }
       
     }
