@@ -6,10 +6,10 @@ public class GamePlay : MonoBehaviour
 {
     public GameObject ObjectivePanel;
     public Text ObjectivePanelText;
-    public int CurrentLeveleyyy;
+    public int CurrentLevel;
     public GameObject Player;
     public GameObject levels;
-    private GameObject TotalEneimes;
+    private GameObject TotalEnemies;
     private GameObject TotalDoors;
     private GameObject TotalKeys;
     private GameObject TotalCashtoCollect;
@@ -21,18 +21,18 @@ public class GamePlay : MonoBehaviour
     public GameObject PlayerPosition;
     public GameObject Loading;
     private int score = 100;
-    private bool GC;
-    private bool Gstop;
+    private bool completeCheckOff;
+    private bool gameStopped;
     public int level_time = 100;
     /// <summary>
-    /// GC starts true so Update does not schedule GameComplete before ObjOKBtn has looked up the
-    /// objective containers.
+    /// completeCheckOff starts true so Update does not schedule GameComplete before ObjOKBtn has
+    /// looked up the objective containers.
     /// </summary>
     void Awake()
     {
 
 
-        GC = true;
+        completeCheckOff = true;
        
         // Cash is reset to 0 at every level start, so HighScore only adds cash earned in this
         // level; CurrentWeapon keeps the gun chosen in Gun_Selection for PlayerScript.
@@ -185,7 +185,7 @@ public class GamePlay : MonoBehaviour
 
         // The lookups run after the level child is activated, because FindGameObjectWithTag does
         // not see inactive objects.
-        TotalEneimes = GameObject.FindGameObjectWithTag("Enemies");
+        TotalEnemies = GameObject.FindGameObjectWithTag("Enemies");
         TotalDoors = GameObject.FindGameObjectWithTag("DoorsTU");
         TotalKeys = GameObject.FindGameObjectWithTag("KeysTF");
         TotalCashtoCollect = GameObject.FindGameObjectWithTag("CashTC");
@@ -193,21 +193,21 @@ public class GamePlay : MonoBehaviour
         // The countdown starts only here, after the objective is acknowledged.
         StartCoroutine(Time_Counter());
         GameObject.Find("vShooterDisplayWeapon_Standalone 1(Clone)").gameObject.SetActive(false);
-        // Setting GC false starts the per-frame completion polling in Update.
-        GC = false;
+        // Setting completeCheckOff false starts the per-frame completion polling in Update.
+        completeCheckOff = false;
     }
     // Update is called once per frame
     void Update()
     {
       
-        if (GC == false)
+        if (completeCheckOff == false)
         {
-            // Invoke is queued every frame while GC is false, so many GameComplete calls stay
-            // pending; ccck keeps the completion screen from running twice.
+            // Invoke is queued every frame while completeCheckOff is false, so many GameComplete
+            // calls stay pending; completeScreenShown keeps the completion screen from running twice.
             Invoke("GameComplete", 2f);
         }
         CashAmount.text = PlayerPrefs.GetInt("CurrentCash").ToString();
-        if (Gstop == true)
+        if (gameStopped == true)
         {
             Time.timeScale = 0f;
         }
@@ -217,25 +217,25 @@ public class GamePlay : MonoBehaviour
     {
         // A level is complete only when the enemy, door, key and cash containers have all lost
         // their children.
-        if ((TotalEneimes.transform.childCount == 0) && (TotalDoors.transform.childCount == 0) && (TotalKeys.transform.childCount == 0) && (TotalCashtoCollect.transform.childCount == 0))
+        if ((TotalEnemies.transform.childCount == 0) && (TotalDoors.transform.childCount == 0) && (TotalKeys.transform.childCount == 0) && (TotalCashtoCollect.transform.childCount == 0))
         {
             print("GameComplete");
             GameCompleteScreen();
-            GC = true;
+            completeCheckOff = true;
         }
 		// On level 8 the first door child is shown once enemies and cash are cleared, so the doors
 		// container can then empty last.
-		if (bablo_Check == false && PlayerPrefs.GetInt ("SelectedLevel") == 8 && TotalEneimes.transform.childCount == 0 && TotalCashtoCollect.transform.childCount == 0) {
+		if (level8DoorShown == false && PlayerPrefs.GetInt ("SelectedLevel") == 8 && TotalEnemies.transform.childCount == 0 && TotalCashtoCollect.transform.childCount == 0) {
 			TotalDoors.transform.GetChild(0).gameObject.SetActive(true);
-			bablo_Check = true;
+			level8DoorShown = true;
 		}
             
     }
 
-	bool ccck = false, bablo_Check = false;
+	bool completeScreenShown = false, level8DoorShown = false;
     public void GameCompleteScreen()
     {
-        if (ccck == false)
+        if (completeScreenShown == false)
         {
             print("GameCompleteCounter");
             GoogleGameAnalyticsAM.LogProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Complete, "World_01", "Stage_01", "Current Level is  " + PlayerPrefs.GetInt("SelectedLevel"), 0);
@@ -255,10 +255,10 @@ public class GamePlay : MonoBehaviour
             PlayerPrefs.SetInt("HighScore", PlayerPrefs.GetInt("HighScore") + PlayerPrefs.GetInt("CurrentCash") + score);
 
             GameCompletePanel.SetActive(true);
-            // Gstop makes Update force timeScale to 0 every frame until Resume, Restrat or Home
-            // clears it.
-            Gstop = true;
-            ccck = true;
+            // gameStopped makes Update force timeScale to 0 every frame until Resume, Restrat or
+            // Home clears it.
+            gameStopped = true;
+            completeScreenShown = true;
         }
     }
 
@@ -267,21 +267,21 @@ public class GamePlay : MonoBehaviour
         GameOverPanel.SetActive(true);
         GoogleGameAnalyticsAM.LogProgressionEvent(GameAnalyticsSDK.GAProgressionStatus.Fail, "World_01", "Stage_01", "Current Level is  " + PlayerPrefs.GetInt("SelectedLevel"), 0);
 
-        Gstop = true;
+        gameStopped = true;
     }
 
     public void GamePauseScreen()
     {
         GamePausePanel.SetActive(true);
-        Gstop = true;
+        gameStopped = true;
     }
 
     public void Resume()
     {
         GamePausePanel.SetActive(false);
-        Gstop = false;
-        // Gstop must be cleared before timeScale goes back to 1, or the next Update would set it
-        // to 0 again.
+        gameStopped = false;
+        // gameStopped must be cleared before timeScale goes back to 1, or the next Update would set
+        // it to 0 again.
         Time.timeScale = 1f;
     }
 
@@ -290,7 +290,7 @@ public class GamePlay : MonoBehaviour
 
         Loading.SetActive(true);
         print("Game_Restart");
-        Gstop = false;
+        gameStopped = false;
         Time.timeScale = 1f;
         AdManager.VideoAds();
         Application.LoadLevel("LevelSelection");
@@ -300,7 +300,7 @@ public class GamePlay : MonoBehaviour
     {
         Loading.SetActive(true);
         print("Go To Home");
-        Gstop = false;
+        gameStopped = false;
         Time.timeScale = 1f;
         AdManager.VideoAds();
         Application.LoadLevel("MainMenu");
