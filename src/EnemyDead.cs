@@ -5,7 +5,7 @@ public class EnemyDead : MonoBehaviour {
     public float timeofDeath;
 
     private GamePlay GP;
-    private bool H;
+    private bool rewardPaid;
 
 	// Use this for initialization
 	void Start ()
@@ -16,13 +16,13 @@ public class EnemyDead : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-        // H latches after the first frame with zero health, so the 10 cash reward is paid once
-        // even though the object lingers for timeofDeath seconds.
-        if (!H && GetComponent<Invector.v_AIController> ().currentHealth <= 0)
+        // rewardPaid latches after the first frame with zero health, so the 10 cash reward is paid
+        // once even though the object lingers for timeofDeath seconds.
+        if (!rewardPaid && GetComponent<Invector.v_AIController> ().currentHealth <= 0)
         {
-            UnityEngine.PlayerPrefs.SetInt("CurrentCash", UnityEngine.PlayerPrefs.GetInt("CurrentCash") + 10);
+            PlayerPrefs.SetInt("CurrentCash", PlayerPrefs.GetInt("CurrentCash") + 10);
             Destroy(gameObject, timeofDeath);
-            H = true;
+            rewardPaid = true;
         }
 	}
 }

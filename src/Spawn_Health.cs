@@ -10,7 +10,7 @@ public class Spawn_Health : MonoBehaviour {
 
 	public bool Cash, Key;
 
-	bool H;
+	bool dropped;
 
 	// Use this for initialization
 	void Start () {
@@ -23,26 +23,26 @@ public class Spawn_Health : MonoBehaviour {
     void Update()
 
     {
-		// H makes this fire once; with neither Cash nor Key set, H stays false and the check
-		// repeats each frame.
-		if(!H && gameObject.GetComponent<Invector.v_AIController>().currentHealth <= 1f) {
+		// dropped makes this fire once; with neither Cash nor Key set, dropped stays false and the
+		// check repeats each frame.
+		if(!dropped && gameObject.GetComponent<Invector.v_AIController>().currentHealth <= 1f) {
 
 
 
 			if(Cash == true) {
-				GameObject Doller = Instantiate(Resources.Load<GameObject>("Pickup_Doller")) as GameObject;
-				Doller.transform.position = gameObject.transform.position;
+				GameObject cashPickup = Instantiate(Resources.Load<GameObject>("Pickup_Doller"));
+				cashPickup.transform.position = gameObject.transform.position;
 				// Final drop spot is offset (+1, +3, +1) from the enemy.
-				Doller.transform.position = new Vector3(transform.position.x + 1f, transform.position.y + 3f, transform.position.z + 1f);
-				Doller.transform.parent = TotalCashtoCollect.transform;
-				H = true;
+				cashPickup.transform.position = new Vector3(transform.position.x + 1f, transform.position.y + 3f, transform.position.z + 1f);
+				cashPickup.transform.parent = TotalCashtoCollect.transform;
+				dropped = true;
 			}
 			else if(Key == true) {
-				GameObject Key = Instantiate(Resources.Load<GameObject>("Pickup_Key")) as GameObject;
-				Key.transform.position = gameObject.transform.position;
-				Key.transform.position = new Vector3(transform.position.x, transform.position.y + 1f, transform.position.z);
-				Key.transform.parent = TotalKeyCollect.transform;
-				H = true;
+				GameObject keyPickup = Instantiate(Resources.Load<GameObject>("Pickup_Key"));
+				keyPickup.transform.position = gameObject.transform.position;
+				keyPickup.transform.position = new Vector3(transform.position.x, transform.position.y + 1f, transform.position.z);
+				keyPickup.transform.parent = TotalKeyCollect.transform;
+				dropped = true;
 			}
 
         }
