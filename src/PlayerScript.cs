@@ -5,7 +5,7 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
     public RuntimeAnimatorController PlayerOpenDoorAnimator;
     public GameObject weapons; public GameObject CurrentWeapon; public bool WeaponONOFF;
     private GamePlay GP;
-    private bool check;
+    private bool gameOverQueued;
     // Use this for initialization
     void Awake() {
 
@@ -49,8 +49,8 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
             WeaponOn();
         }
 		
-        // check is set once the game-over Invoke is queued, so it is queued only once.
-        if (check == false)
+        // gameOverQueued is set once the game-over Invoke is queued, so it is queued only once.
+        if (gameOverQueued == false)
         {
             CheckPlayerhealth();
         }
@@ -161,43 +161,43 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
             gameObject.GetComponent<Animator>().runtimeAnimatorController = PlayerDefaultAnimator;
 			// Child 0 is where the player is moved on exit, and children 1 and 2 are door leaves
 			// whose Animators are enabled to open them.
-			GameObject DL = GameObject.Find("Doorlevel3").gameObject;
-			DL.gameObject.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = true;
-			DL.gameObject.transform.GetChild(2).gameObject.GetComponent<Animator>().enabled = true;
-			gameObject.transform.position = DL.transform.GetChild(0).gameObject.transform.position;	
+			GameObject door = GameObject.Find("Doorlevel3").gameObject;
+			door.gameObject.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = true;
+			door.gameObject.transform.GetChild(2).gameObject.GetComponent<Animator>().enabled = true;
+			gameObject.transform.position = door.transform.GetChild(0).gameObject.transform.position;	
 		}
 		else if (PlayerPrefs.GetInt("SelectedLevel") == 4)
 		{
 			print("ia ma in");
 			gameObject.GetComponent<Animator>().runtimeAnimatorController = PlayerDefaultAnimator;
-			GameObject DL = GameObject.Find("Doorlevel5").gameObject;
-			DL.gameObject.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = true;
-			DL.gameObject.transform.GetChild(2).gameObject.GetComponent<Animator>().enabled = true;
-			gameObject.transform.position = DL.transform.GetChild(0).gameObject.transform.position;
+			GameObject door = GameObject.Find("Doorlevel5").gameObject;
+			door.gameObject.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = true;
+			door.gameObject.transform.GetChild(2).gameObject.GetComponent<Animator>().enabled = true;
+			gameObject.transform.position = door.transform.GetChild(0).gameObject.transform.position;
 		}
 		else if (PlayerPrefs.GetInt("SelectedLevel") == 5)
 		{
 			print("ia ma in");
 			gameObject.GetComponent<Animator>().runtimeAnimatorController = PlayerDefaultAnimator;
-			GameObject DL = GameObject.Find("Doorlevel6").gameObject;
-			DL.gameObject.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = true;
-			gameObject.transform.position = DL.transform.GetChild(0).gameObject.transform.position;
+			GameObject door = GameObject.Find("Doorlevel6").gameObject;
+			door.gameObject.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = true;
+			gameObject.transform.position = door.transform.GetChild(0).gameObject.transform.position;
 		}
 		else if (PlayerPrefs.GetInt("SelectedLevel") == 6)
 		{
 			print("ia ma in");
 			gameObject.GetComponent<Animator>().runtimeAnimatorController = PlayerDefaultAnimator;
-			GameObject DL = GameObject.Find("Doorlevel7").gameObject;
-			DL.gameObject.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = true;
-			gameObject.transform.position = DL.transform.GetChild(0).gameObject.transform.position;
+			GameObject door = GameObject.Find("Doorlevel7").gameObject;
+			door.gameObject.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = true;
+			gameObject.transform.position = door.transform.GetChild(0).gameObject.transform.position;
 		}
 		else if (PlayerPrefs.GetInt("SelectedLevel") == 7)
 		{
 			print("ia ma in");
 			gameObject.GetComponent<Animator>().runtimeAnimatorController = PlayerDefaultAnimator;
-			GameObject DL = GameObject.Find("Doorlevel8").gameObject;
-			DL.gameObject.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = true;
-			gameObject.transform.position = DL.transform.GetChild(0).gameObject.transform.position;
+			GameObject door = GameObject.Find("Doorlevel8").gameObject;
+			door.gameObject.transform.GetChild(1).gameObject.GetComponent<Animator>().enabled = true;
+			gameObject.transform.position = door.transform.GetChild(0).gameObject.transform.position;
 		}
     }
 
@@ -205,13 +205,13 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
     {
         if (PlayerPrefs.GetInt("SelectedLevel") == 6)
         {
-            GameObject Fren = GameObject.Find("FriendTE").gameObject;
-            Fren.gameObject.GetComponent<CharacterController>().enabled = true;
-            Fren.gameObject.GetComponent<Animator>().Play("Run");
-            Fren.gameObject.GetComponent<TraficAI>().enabled = true;
+            GameObject friend = GameObject.Find("FriendTE").gameObject;
+            friend.gameObject.GetComponent<CharacterController>().enabled = true;
+            friend.gameObject.GetComponent<Animator>().Play("Run");
+            friend.gameObject.GetComponent<TraficAI>().enabled = true;
             GameObject.Find("Thankyou").gameObject.GetComponent<AudioSource>().Play();
             // The friend object is destroyed 15 seconds after the escape starts.
-            Destroy(Fren, 15);
+            Destroy(friend, 15);
         }
     }
 
@@ -244,14 +244,14 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
         {
             // Game over is delayed by 2 seconds.
             Invoke("showgameoverscreen", 2);
-            check = true;
+            gameOverQueued = true;
         }
     }
 
     void showgameoverscreen()
     {
         GP.GameOverScreen();
-        check = true;
+        gameOverQueued = true;
     }
 
     public void CrouchSoundStart()
