@@ -16,7 +16,7 @@ public class GunSelection : MonoBehaviour {
     public int[] prices;
     public GameObject unlockbtn;
     public GameObject lockBtn;
-    int currCarPrice;
+    int currGunPrice;
     public Text price;
     public Text price2;
     public Text gold;
@@ -77,22 +77,22 @@ public class GunSelection : MonoBehaviour {
         {
             i = 0;
         }
-        // currCarPrice is only assigned below, so these texts use the value from the previous
+        // currGunPrice is only assigned below, so these texts use the value from the previous
         // frame.
-        if (currCarPrice == 0 || PlayerPrefs.GetInt("Unlocked" + i)==i)
+        if (currGunPrice == 0 || PlayerPrefs.GetInt("Unlocked" + i)==i)
         {
-            price.text = (" ").ToString();
-            price2.text = (" ").ToString();
+            price.text = " ";
+            price2.text = " ";
         }
         else
         {
-            price2.text = ("Price").ToString();
-            price.text = currCarPrice.ToString();
+            price2.text = "Price";
+            price.text = currGunPrice.ToString();
         }
-        currCarPrice = prices[i];
+        currGunPrice = prices[i];
         // Unlock stores the index itself as the value. Because GetInt defaults to 0, gun 0 always
         // counts as unlocked.
-        if (currCarPrice == 0 || PlayerPrefs.GetInt("Unlocked" + i) == i)
+        if (currGunPrice == 0 || PlayerPrefs.GetInt("Unlocked" + i) == i)
         {
 
             unlockbtn.SetActive(false);
@@ -111,9 +111,9 @@ public class GunSelection : MonoBehaviour {
     public void Unlock()
     {
         // A price of 0 passes this check and costs nothing.
-        if (PlayerPrefs.GetInt("HighScore") >= currCarPrice)
+        if (PlayerPrefs.GetInt("HighScore") >= currGunPrice)
         {
-            PlayerPrefs.SetInt("HighScore", (PlayerPrefs.GetInt("HighScore") - currCarPrice));
+            PlayerPrefs.SetInt("HighScore", (PlayerPrefs.GetInt("HighScore") - currGunPrice));
             PlayerPrefs.SetInt("Unlocked" + i, i);
             // Every successful unlock resets "unlockedLevels" to 0.
             PlayerPrefs.SetInt("unlockedLevels", 0);
