@@ -20,7 +20,7 @@ public class TraficAI : MonoBehaviour {
 
 	CharacterController cc;
 
-    Vector3 des;
+    Vector3 direction;
 
     Transform destination;
 
@@ -92,15 +92,15 @@ public class TraficAI : MonoBehaviour {
     /// </summary>
     void QuickMove(Transform t)
     {
-        des = t.position - transform.position;
+        direction = t.position - transform.position;
         transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(t.position -
             transform.position), Time.deltaTime * rotationSpeed);
-		des= des.normalized;
+		direction= direction.normalized;
 		// Gravity is added after normalising, so the pull grows with speed: gravity 10 at 0.02 s
 		// gives a y of -0.2 before scaling by deltaTime * speed.
-		des.y-=gravity*Time.deltaTime;
+		direction.y-=gravity*Time.deltaTime;
 
-		cc.Move (des*Time.deltaTime*speed);
+		cc.Move (direction*Time.deltaTime*speed);
 
 
     }
