@@ -11,7 +11,7 @@ public class LevelsSceneScript : MonoBehaviour
     {
         // Unlocks buttons 0 through opl inclusive, so the levels array needs at least opl + 1
         // entries.
-        for (int i = PlayerPrefs.GetInt("opl"),k=0; k <=i; k++)
+        for (int lastUnlocked = PlayerPrefs.GetInt("opl"),k=0; k <=lastUnlocked; k++)
         {
              levels[k].GetComponent<Button>().interactable = true;
         }
