@@ -251,7 +251,6 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; u
     void showgameoverscreen()
     {
         GP.GameOverScreen();
-        gameOverQueued = true;
     }
 
     public void CrouchSoundStart()
